@@ -1,0 +1,117 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Fires pooled ranged and melee shots from every spawn point at once, limited by fireRate.
+/// </summary>
+public class PlayerFingerShoot : MonoBehaviour
+{
+	public GameObject shot;
+	public Transform[] shotSpawns;
+	public GameObject meleeShot;
+	public Transform[] meleeShotSpawns;
+	public float fireRate;
+	public int poolAmount;
+	public int meleePoolAmount;
+
+	private Player player;
+	private List<GameObject> shots = new List<GameObject>();
+	private List<GameObject> meleeShots = new List<GameObject>();
+	private float nextFireTime;
+	public AudioClip shootSound;
+	private AudioSource audioSource;
+
+	void Start ()
+	{
+		audioSource = GetComponent<AudioSource> ();
+		player = GetComponent<Player> ();
+		for (int i = 0; i < poolAmount; i++)
+		{
+			GameObject temp = Instantiate(shot);
+			// The owner id is stamped once at pooling so kills credit the right player; it must be
+			// set before Start.
+			temp.GetComponent<Shot>().playerId = player.playerId;
+			temp.SetActive(false);
+			shots.Add(temp);
+		}
+		for (int i = 0; i < meleePoolAmount; i++)
+		{
+			GameObject temp = Instantiate(meleeShot);
+			temp.GetComponent<Shot>().playerId = player.playerId;
+			temp.SetActive(false);
+			meleeShots.Add(temp);
+		}
+	}
+
+	public void Shoot()
+	{
+		if (!GameController.gamePaused)
+		{
+			// fireRate is the minimum gap in seconds between volleys, measured in
+			// unscaled-by-pause Time.time.
+			if (Time.time > nextFireTime) 
+			{
+				for (int i = 0; i < shotSpawns.Length; i++) 
+				{
+					GameObject temp = GetShotPool ();
+					temp.transform.position = shotSpawns [i].position;
+					temp.transform.rotation = shotSpawns [i].rotation;
+					temp.SetActive (true);
+				}
+				for (int i = 0; i < meleeShotSpawns.Length; i++) 
+				{
+					GameObject temp = GetMeleeShotPool ();
+					temp.transform.position = meleeShotSpawns [i].position;
+					temp.transform.rotation = meleeShotSpawns [i].rotation;
+					temp.SetActive (true);
+				}
+				audioSource.PlayOneShot (shootSound);
+				nextFireTime = Time.time + fireRate;
+			}
+		}
+	}
+
+	private void OnDestroy()
+	{
+		// Only ranged shots are destroyed with the ship; melee shots stay in the scene.
+		for (int i = 0; i < shots.Count; i++)
+		{
+			Destroy(shots[i]);
+		}
+	}
+
+	/// <summary>
+	/// Reuses the first inactive shot and grows the pool when every shot is in flight.
+	/// </summary>
+	private GameObject GetShotPool()
+	{
+		for (int i = 0; i < shots.Count; i++)
+		{
+			if (!shots[i].activeInHierarchy)
+			{
+				return shots[i];
+			}
+		}
+		GameObject bullet = Instantiate(shot);
+		bullet.GetComponent<Shot>().playerId = player.playerId;
+		bullet.SetActive(false);
+		shots.Add(bullet);
+		return bullet;
+	}
+
+	private GameObject GetMeleeShotPool()
+	{
+		for (int i = 0; i < meleeShots.Count; i++)
+		{
+			if (!meleeShots[i].activeInHierarchy)
+			{
+				return meleeShots[i];
+			}
+		}
+		GameObject meleeshot = Instantiate(meleeShot);
+		meleeshot.GetComponent<Shot>().playerId = player.playerId;
+		meleeshot.SetActive(false);
+		meleeShots.Add(meleeshot);
+		return meleeshot;
+	}
+}
