@@ -26,6 +26,10 @@ public static class Display {
                 screen.AppendLine("  " + Path(go) + " = " + slider.value.ToString("0"));
             } else if (button != null) {
                 screen.AppendLine("  <" + Path(go) + ">" + (button.interactable ? "" : " (disabled)"));
+            } else if (go.GetComponent<Image>() != null) {
+                screen.AppendLine("  " + Path(go) + (go.GetComponent<Image>().color.a < 1 ? " (faded)" : ""));
+            } else if (go.GetComponent<PlayerButton>() != null) {
+                screen.AppendLine("  <" + Path(go) + "> (hold)");
             }
         }
         float music, sfx;

@@ -12,7 +12,6 @@ public static class Program {
         PlayerPrefs.Open(Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt"));
         Scenes.Register();
         Engine.Load("Main");
-        Engine.Frame();
         Console.Write(Display.Screen());
         string line;
         while ((line = Console.ReadLine()) != null) {

@@ -181,6 +181,7 @@ public static class Scenes {
         ButtonFor("Pause", pause.Pause);
         pause.reviveButton = ButtonFor("Revive", pause.Revive);
         game.gameOverObjects = new[] { gameOverText.gameObject, pause.reviveButton.gameObject, ButtonFor("Restart", pause.Restart).gameObject, ButtonFor("Home", pause.Home).gameObject, ButtonFor("Leaderboard", leaderboard.ShowLeaderboard).gameObject };
+        Array.ForEach(game.gameOverObjects, o => o.SetActive(false));
 
         var camera = Make("Main Camera").AddComponent<CameraFollow>();
         camera.transform.localPosition = new Vector3(0, 0, -10);
@@ -303,7 +304,7 @@ public static class Scenes {
         var go = Prefab(typeof(T).Name);
         go.AddComponent<Spawner>();
         var spawner = Set(go.AddComponent<T>(), "enemy", enemy, "enemyBig", enemyBig, "enemyBiggest", enemyBiggest, "maxScore", 100, "minScore", 10,
-            "landingTime", 1, "flyingStartTime", 1, "flyingTime", 4, "flyingAngle", 90, "attackStartTime", 6, "attackTime", 3, "constantRotationSpeed", 90);
+            "landingTime", 1, "flyingStartTime", 1, "flyingTime", 4, "flyingAngle", 90, "attackStartTime", 10, "attackTime", 3, "constantRotationSpeed", 90);
         Set(spawner, more);
         return new Wave { spawner = go, minimumScore = minimumScore, pointWorth = pointWorth };
     }

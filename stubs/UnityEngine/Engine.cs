@@ -35,7 +35,7 @@ namespace UnityEngine {
             Random.InitState(1);
         }
 
-        /// <summary>Destroys the scene's objects, then builds the named scene.</summary>
+        /// <summary>Destroys the scene's objects, then builds the named scene and starts its scripts.</summary>
         public static void Load(string name) {
             foreach (var go in objects.Where(o => o.transform.parent == null).ToList()) {
                 Kill(go);
@@ -47,6 +47,7 @@ namespace UnityEngine {
             foreach (var go in objects.Where(o => o.transform.parent == null).ToList()) {
                 Enable(go);
             }
+            StartAll();
         }
 
         /// <summary>The objects in play, in the order they were made.</summary>
