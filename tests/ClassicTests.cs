@@ -10,6 +10,9 @@ public class ClassicTests {
         Engine.Run(4);
         Assert.False(GameController.gamePaused);
         Assert.Null(Engine.Find("introText"));
+        Assert.Equal(1, Play.All<Animator>()[0].GetInteger("state"));
+        Vector3 camera = Engine.Find("Main Camera").transform.position, ship = Play.All<Player>()[0].childObject.transform.position;
+        Assert.InRange((camera.x - ship.x) * (camera.x - ship.x) + (camera.y - ship.y) * (camera.y - ship.y), 0, 0.25f);
         Engine.Hold(5);
         Assert.NotEmpty(Play.All<Shot>());
         Assert.True(game.score > 0);
