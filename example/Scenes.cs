@@ -168,7 +168,7 @@ public static class Scenes {
         };
 
         var pause = Make("PauseMenu").AddComponent<PauseMenuController>();
-        Set(pause, "placementId", "rewardedVideo", "homePlacementId", "video");
+        Set(pause, "placementId", "rewardedVideo");
         pause.gameController = game;
         pause.audioMixer = mixer;
         pause.pausePanel = Ui("pausePanel");

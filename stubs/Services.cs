@@ -33,7 +33,7 @@ namespace UnityEngine.Advertisements {
 }
 
 namespace GoogleMobileAds.Api {
-    public enum AdPosition { Top, Bottom }
+    public enum AdPosition { Top }
 
     public class AdSize {
         public static readonly AdSize Banner = new AdSize();
@@ -157,7 +157,7 @@ namespace GooglePlayGames {
 }
 
 namespace GooglePlayGames.BasicApi {
-    public enum CommonStatusCodes { Success }
+    public enum CommonStatusCodes { }
 
     public class PlayerStats {
     }

@@ -25,10 +25,6 @@ namespace UnityEngine {
         public static implicit operator Vector2(Vector3 v) {
             return new Vector2(v.x, v.y);
         }
-
-        public override string ToString() {
-            return "(" + x.ToString("0.##") + ", " + y.ToString("0.##") + ")";
-        }
     }
 
     public struct Vector3 {
@@ -196,7 +192,7 @@ namespace UnityEngine {
     }
 
     public static class Screen {
-        public static int width { get; set; } = 640;
+        public static int width { get; } = 640;
     }
 
     public class Canvas : Behaviour {
