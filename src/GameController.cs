@@ -89,6 +89,7 @@ public class GameController : MonoBehaviour
 			}
 			else
 			{
+				score = revivingEndScore;
 				reviving = false;
 				gamePaused = false;
 			}

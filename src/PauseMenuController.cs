@@ -68,6 +68,15 @@ public class PauseMenuController : MonoBehaviour
 		// Revive is only clickable while the rewarded video placement can actually play.
 		reviveButton.interactable = Advertisement.isInitialized && Advertisement.IsReady (placementId);
 	}
+
+	private void OnDestroy()
+	{
+		// The interstitial is a native object outside the scene, so it is released when the scene
+		// unloads.
+		if (interstitial != null) {
+			interstitial.Destroy ();
+		}
+	}
 		
 	#endregion
 

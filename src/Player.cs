@@ -72,7 +72,7 @@ public class Player : MonoBehaviour
             // RevertPlayer destroys this object, so the revert triggers only once.
             if (duration >= activeTime)
             {
-                playerController.RevertPlayer();
+                playerController.RevertPlayer(playerId);
             }
         }
 	}

@@ -189,8 +189,8 @@ public class PlayerController : MonoBehaviour
 
             powerup = (GameObject)Instantiate(players[i], transform);
 			powerup.GetComponent<Player> ().SetPlayerController (this);
-			// Only one powered player is tracked, so a second power-up redirects later revert and
-			// extend calls to the new player.
+			// Only one powered player is tracked, so a second power-up redirects later extend calls
+			// to the new player.
 			poweredPlayerId = playerId;
 		}
 
@@ -212,9 +212,9 @@ public class PlayerController : MonoBehaviour
 		}
 	}
 
-	public void RevertPlayer()
+	public void RevertPlayer(int playerId)
 	{
-        ChangePlayer (-1, poweredPlayerId);
+        ChangePlayer (-1, playerId);
     }
 
 	public void IncreasePlayerTime(float additionTime)

@@ -73,10 +73,14 @@ public class PlayerFingerShoot : MonoBehaviour
 
 	private void OnDestroy()
 	{
-		// Only ranged shots are destroyed with the ship; melee shots stay in the scene.
+		// The pooled shots are not children of the ship, so they are destroyed with it.
 		for (int i = 0; i < shots.Count; i++)
 		{
 			Destroy(shots[i]);
+		}
+		for (int i = 0; i < meleeShots.Count; i++)
+		{
+			Destroy(meleeShots[i]);
 		}
 	}
 

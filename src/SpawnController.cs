@@ -42,7 +42,7 @@ public class SpawnController : MonoBehaviour
 				maxActiveWave = Mathf.FloorToInt(currentScore / additionWaveScore) + 1;
 				maxPoint = Mathf.FloorToInt(currentScore / additionPointScore) + 2;
 
-				if (maxActiveWave > currentActiveWave) {
+				if (maxActiveWave > currentActiveWave && maxPoint > currentUsedPoint) {
 					currentActiveWave++;
 
 					// The first pick skips index 0, and retries use the whole array. Retries

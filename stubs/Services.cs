@@ -86,6 +86,10 @@ namespace GoogleMobileAds.Api {
         public void Show() {
             Console.WriteLine("[AdMob] interstitial shown");
         }
+
+        public void Destroy() {
+            loaded = false;
+        }
     }
 }
 

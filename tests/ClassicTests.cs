@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading.Tasks;
 using GooglePlayGames;
 using UnityEngine;
 using Xunit;
@@ -40,6 +41,22 @@ public class ClassicTests {
         Assert.Equal(10500, spawner.score);
         Assert.Equal(3, spawner.enemyLives);
         Assert.NotEmpty(Play.All<EnemyBig>());
+    }
+
+    [Fact]
+    public void AResetThatCutsThePointBudgetWaitsForWavesToEnd() {
+        var game = Play.Classic();
+        var spawns = Play.All<SpawnController>()[0];
+        spawns.resetSpawnerScore = 50000;
+        spawns.additionWaveScore = 5000;
+        spawns.additionPointScore = 20000;
+        game.score = 49999;
+        Play.Await<Spawner>();
+        Engine.Run(2.1f);
+        Assert.Equal(2, Play.All<Spawner>().Length);
+        game.score = 50000;
+        Assert.True(Task.Run(() => Engine.Run(4)).Wait(10000));
+        Assert.Equal(2, Play.All<Spawner>().Length);
     }
 
     [Fact]

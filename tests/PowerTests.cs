@@ -22,6 +22,17 @@ public class PowerTests {
     }
 
     [Fact]
+    public void InCoopEachTimedFormRevertsItsOwnShip() {
+        Play.Start();
+        Engine.Click("Coop");
+        Engine.Click("Players2");
+        Play.Shoot(Play.Await<Power>(), 0);
+        Play.Shoot(Play.Await<Power>(), 1);
+        Engine.Run(2);
+        Assert.Equal(new[] { "Player", "Minion" }, Play.All<Player>().OrderBy(p => p.playerId).Select(p => p.gameObject.name));
+    }
+
+    [Fact]
     public void AShotPowerUpAddsTenSecondsToTimerAndForm() {
         Play.Classic();
         Play.Shoot(Play.Await<Power>());
