@@ -56,7 +56,7 @@ public class PlayerController : MonoBehaviour
 
 		if (!coopMode) 
 		{
-			GameObject player = (GameObject)Instantiate (defaultPlayer, transform);
+			GameObject player = Instantiate (defaultPlayer, transform);
 			currentPlayers [0] = player.GetComponent<Player> ();
 			currentPlayers[0].playerId = 0;
 			cameraFollow = currentPlayers [0].childObject;
@@ -69,7 +69,7 @@ public class PlayerController : MonoBehaviour
 			float tempAngle = 0;
 			for (int i = 0; i < totalPlayer; i++) 
 			{
-				GameObject player = (GameObject)Instantiate (defaultPlayer, transform);
+				GameObject player = Instantiate (defaultPlayer, transform);
 				currentPlayers [i] = player.GetComponent<Player> ();
 				currentPlayers[i].playerId = i;
 				
@@ -170,7 +170,7 @@ public class PlayerController : MonoBehaviour
         GameObject powerup;
         if (i < 0)
         {
-            powerup = (GameObject)Instantiate(defaultPlayer, transform);
+            powerup = Instantiate(defaultPlayer, transform);
         }
         else
         {
@@ -183,11 +183,11 @@ public class PlayerController : MonoBehaviour
                 float angle = Random.value * 360;
                 float skyHeight = Random.Range(2.5f, 3f);
                 int direction = Random.Range(0, 2);
-                GameObject instantiatedPowerUp = (GameObject)Instantiate(powerUp, transform);
+                GameObject instantiatedPowerUp = Instantiate(powerUp, transform);
                 instantiatedPowerUp.GetComponent<PowerUp>().SetPowerUp(this, angle, skyHeight, landingTime, flyingStartTime, flyingTime, flyingAngle, disappearStartTime, disappearTime, constantRotationSpeed, direction);
             }
 
-            powerup = (GameObject)Instantiate(players[i], transform);
+            powerup = Instantiate(players[i], transform);
 			powerup.GetComponent<Player> ().SetPlayerController (this);
 			// Only one powered player is tracked, so a second power-up redirects later extend calls
 			// to the new player.

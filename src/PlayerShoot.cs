@@ -25,7 +25,7 @@ public class PlayerShoot : MonoBehaviour {
 		// Pre-creates poolAmount inactive shots tagged with this player's id, so the shooter can
 		// be identified when a shot hits a pickup.
 		for (var i = 0; i < poolAmount; i++) {
-			GameObject shotObj = (GameObject)Instantiate(shot);
+			GameObject shotObj = Instantiate(shot);
 			shotObj.GetComponent<Shot>().playerId = player.playerId;
 			shotObj.SetActive(false);
 			shots.Add(shotObj);
@@ -39,7 +39,7 @@ public class PlayerShoot : MonoBehaviour {
 	public void Shoot () {
 		if(!GameController.gamePaused && Time.time > nextFireTime) {
 			for (var i = 0; i < shotSpawns.Length; i++) {
-				GameObject shotObj = (GameObject)GetShotPool();
+				GameObject shotObj = GetShotPool();
 				shotObj.transform.position = shotSpawns[i].position;
 				shotObj.transform.rotation = shotSpawns[i].rotation;
 				shotObj.SetActive(true);
@@ -77,7 +77,7 @@ public class PlayerShoot : MonoBehaviour {
 				return shots[i];
 			}
 		}
-		GameObject shotObj = (GameObject)Instantiate(shot);
+		GameObject shotObj = Instantiate(shot);
 		shotObj.GetComponent<Shot>().playerId = player.playerId;
 		shotObj.SetActive(false);
 		shots.Add(shotObj);

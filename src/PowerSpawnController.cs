@@ -70,7 +70,7 @@ public class PowerSpawnController : MonoBehaviour {
 				readyToSpawn = false;
 				foreach (Vector2 spawn in powerSpawns) {
 					var power = unlockedPowers[Random.Range(0, unlockedPowers.Count)];
-					GameObject powerObj = (GameObject)Instantiate(power.power, transform);
+					GameObject powerObj = Instantiate(power.power, transform);
 					powerObj.transform.position = spawn;
 
 					if(power.isSpell) {

@@ -55,7 +55,7 @@ public class SpawnController : MonoBehaviour
 
 					currentUsedPoint += wave.pointWorth;
 					
-					GameObject waveObj = (GameObject)Instantiate(wave.spawner);
+					GameObject waveObj = Instantiate(wave.spawner);
 					waveObj.GetComponent<Spawner>().SetSpawner(this, currentScore, wave.pointWorth, currentResetNumber);
 					nextSpawnTime = Time.time + waveDelayTime;
 				}

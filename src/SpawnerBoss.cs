@@ -34,7 +34,7 @@ public class SpawnerBoss : MonoBehaviour
 				var angle = Random.value * 360;
 				var skyHeight = Random.Range(2.5f, 3);
 				var direction = Random.Range(0, 2);
-				GameObject enemyBossObj = (GameObject)Instantiate(enemyBoss, transform);
+				GameObject enemyBossObj = Instantiate(enemyBoss, transform);
 				enemyBossObj.GetComponent<Enemy>().SetEnemy(spawner, maxScore, minScore, angle, skyHeight, landingTime, flyingStartTime, flyingTime, flyingAngle, attackStartTime, attackTime, constantRotationSpeed, direction);
 			}
 		}

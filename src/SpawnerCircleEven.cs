@@ -41,15 +41,15 @@ public class SpawnerCircleEven : MonoBehaviour {
 			var skyHeight = Random.Range(2.5f, 3);
 			// Lives above 4 use the biggest prefab, 2 to 4 the big one, otherwise the basic one.
 			if (spawner.enemyLives > 4) {
-				var enemyObj = (GameObject)Instantiate(enemyBiggest, transform);
+				var enemyObj = Instantiate(enemyBiggest, transform);
 				enemyObj.GetComponent<EnemyBig>().SetEnemyBig(spawner, maxScore, minScore, angleSpawn, skyHeight, landingTime, flyingStartTime, flyingTime, flyingAngle, attackStartTime, attackTime, constantRotationSpeed, direction);
 			}
 			else if (spawner.enemyLives > 1) {
-				var enemyObj = (GameObject)Instantiate(enemyBig, transform);
+				var enemyObj = Instantiate(enemyBig, transform);
 				enemyObj.GetComponent<EnemyBig>().SetEnemyBig(spawner, maxScore, minScore, angleSpawn, skyHeight, landingTime, flyingStartTime, flyingTime, flyingAngle, attackStartTime, attackTime, constantRotationSpeed, direction);
 			}
 			else {			
-				var enemyObj = (GameObject)Instantiate(enemy, transform);
+				var enemyObj = Instantiate(enemy, transform);
 				enemyObj.GetComponent<Enemy>().SetEnemy(spawner, maxScore, minScore, angleSpawn, skyHeight, landingTime, flyingStartTime, flyingTime, flyingAngle, attackStartTime, attackTime, constantRotationSpeed, direction);
 			}
 		}

@@ -60,15 +60,15 @@ public class SpawnerCircleRandom : MonoBehaviour {
 					var attackTime = Random.Range(15f, 18f);
 					var direction = Random.Range(0, 2);
 					if (spawner.enemyLives > 4) {
-						var enemyObj = (GameObject)Instantiate(enemyBiggest, transform);
+						var enemyObj = Instantiate(enemyBiggest, transform);
 						enemyObj.GetComponent<EnemyBig>().SetEnemyBig(spawner, maxScore, minScore, angle, skyHeight, landingTime, flyingStartTime, positionChangingStartTime, positionChangingTime, attackStartTime, attackTime, constantRotationSpeed, direction);
 					}
 					else if (spawner.enemyLives > 1) {
-						var enemyObj = (GameObject)Instantiate(enemyBig, transform);
+						var enemyObj = Instantiate(enemyBig, transform);
 						enemyObj.GetComponent<EnemyBig>().SetEnemyBig(spawner, maxScore, minScore, angle, skyHeight, landingTime, flyingStartTime, positionChangingStartTime, positionChangingTime, attackStartTime, attackTime, constantRotationSpeed, direction);
 					}
 					else {
-						var enemyObj = (GameObject)Instantiate(enemy, transform);
+						var enemyObj = Instantiate(enemy, transform);
 						enemyObj.GetComponent<Enemy>().SetEnemy(spawner, maxScore, minScore, angle, skyHeight, landingTime, flyingStartTime, positionChangingStartTime, positionChangingTime, attackStartTime, attackTime, constantRotationSpeed, direction);
 					}
 				}

@@ -54,15 +54,15 @@ public class SpawnerMultiple : MonoBehaviour {
 				spawnedCount++;
 
 				if (spawner.enemyLives > 4) {
-					var enemyObj = (GameObject)Instantiate(enemyBiggest, transform);
+					var enemyObj = Instantiate(enemyBiggest, transform);
 					enemyObj.GetComponent<EnemyBig>().SetEnemyBig(spawner, maxScore, minScore, angle, skyHeight, landingTime, flyingStartTime, flyingTime, flyingAngle, attackStartTime, attackTime, constantRotationSpeed, direction);
 				}
 				else if (spawner.enemyLives > 1) {
-					var enemyObj = (GameObject)Instantiate(enemyBig, transform);
+					var enemyObj = Instantiate(enemyBig, transform);
 					enemyObj.GetComponent<EnemyBig>().SetEnemyBig(spawner, maxScore, minScore, angle, skyHeight, landingTime, flyingStartTime, flyingTime, flyingAngle, attackStartTime, attackTime, constantRotationSpeed, direction);
 				}
 				else {
-					var enemyObj = (GameObject)Instantiate(enemy, transform);
+					var enemyObj = Instantiate(enemy, transform);
 					enemyObj.GetComponent<Enemy>().SetEnemy(spawner, maxScore, minScore, angle, skyHeight, landingTime, flyingStartTime, flyingTime, flyingAngle, attackStartTime, attackTime, constantRotationSpeed, direction);
 				}
 				nextSpawnTime = Time.time + spawnDelayTime;

@@ -38,15 +38,15 @@ public class SpawnerSingle : MonoBehaviour
 				var skyHeight = Random.Range(2.5f, 3);
 				var direction = Random.Range(0, 2);
 				if (spawner.enemyLives > 4) {
-					var enemyObj = (GameObject)Instantiate(enemyBiggest, transform);
+					var enemyObj = Instantiate(enemyBiggest, transform);
 					enemyObj.GetComponent<EnemyBig>().SetEnemyBig(spawner, maxScore, minScore, angle, skyHeight, landingTime, flyingStartTime, flyingTime, flyingAngle, attackStartTime, attackTime, constantRotationSpeed, direction);
 				}
 				else if (spawner.enemyLives > 1) {
-					var enemyObj = (GameObject)Instantiate(enemyBig, transform);
+					var enemyObj = Instantiate(enemyBig, transform);
 					enemyObj.GetComponent<EnemyBig>().SetEnemyBig(spawner, maxScore, minScore, angle, skyHeight, landingTime, flyingStartTime, flyingTime, flyingAngle, attackStartTime, attackTime, constantRotationSpeed, direction);
 				}
 				else {
-					var enemyObj = (GameObject)Instantiate(enemy, transform);
+					var enemyObj = Instantiate(enemy, transform);
 					enemyObj.GetComponent<Enemy>().SetEnemy(spawner, maxScore, minScore, angle, skyHeight, landingTime, flyingStartTime, flyingTime, flyingAngle, attackStartTime, attackTime, constantRotationSpeed, direction);
 				}
 			}

@@ -41,15 +41,15 @@ public class SpawnerSpiral : MonoBehaviour {
 			angleSpawn += angle;
 			
             if (spawner.enemyLives > 4) {
-                var enemyObj = (GameObject)Instantiate(enemyBiggest, transform);
+                var enemyObj = Instantiate(enemyBiggest, transform);
 				enemyObj.GetComponent<EnemyBig>().SetEnemyBig(spawner, maxScore, minScore, angleSpawn, skyHeight, landingTime, flyingStartTime, flyingTime, flyingAngle, attackStartTime, attackTime, constantRotationSpeed, 0);
 			}
             else if (spawner.enemyLives > 1) {
-                var enemyObj = (GameObject)Instantiate(enemyBig, transform);
+                var enemyObj = Instantiate(enemyBig, transform);
 				enemyObj.GetComponent<EnemyBig>().SetEnemyBig(spawner, maxScore, minScore, angleSpawn, skyHeight, landingTime, flyingStartTime, flyingTime, flyingAngle, attackStartTime, attackTime, constantRotationSpeed, 0);
 			}
 			else {			
-                var enemyObj = (GameObject)Instantiate(enemy, transform);
+                var enemyObj = Instantiate(enemy, transform);
 				enemyObj.GetComponent<Enemy>().SetEnemy(spawner, maxScore, minScore, angleSpawn, skyHeight, landingTime, flyingStartTime, flyingTime, flyingAngle, attackStartTime, attackTime, constantRotationSpeed, 0);
 			}
 

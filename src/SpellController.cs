@@ -22,7 +22,7 @@ public class SpellController : MonoBehaviour {
     public void CastSpell(int i, int playerId) {
         Instantiate(particleCast, playerController.currentPlayers[playerId].transform.position, playerController.currentPlayers[playerId].transform.rotation);
         audioSource.PlayOneShot(transformSound);
-        GameObject spell = Instantiate(spells[i], this.transform.position, this.transform.rotation) as GameObject;
+        GameObject spell = Instantiate(spells[i], this.transform.position, this.transform.rotation);
         // Set right after Instantiate and before the spell's Start runs, so the pools built there
         // take this id.
         spell.GetComponent<Spell>().playerId = playerId;
