@@ -101,8 +101,7 @@ public class Enemy : MonoBehaviour
                 currentSkyHeight = Mathf.SmoothStep(skyHeight, 0, (currentDuration - attackStartTime) / attackTime);
             }
 
-            Vector2 circlePosition = GetCirclePosition(currentAngle, planetPosition, currentSkyHeight);
-            transform.position = circlePosition;
+            transform.position = GetCirclePosition(currentAngle, planetPosition, currentSkyHeight);
         }
     }
 
@@ -129,7 +128,7 @@ public class Enemy : MonoBehaviour
                     // Score decays linearly over the first 6 seconds alive, e.g. min 10, max 50, 3
                     // s gives 10 + 40*0.5 = 30; after 6 s only minScore.
                     int gainScore = minScore + (int)((maxScore - minScore) * (1 - Mathf.Clamp(currentDuration / 6f, 0f, 1f)));
-                    spawner.spawnController.gameController.IncreaseScore(gainScore, other.GetComponent<Shot>().playerId);
+                    spawner.spawnController.gameController.IncreaseScore(gainScore, shot.playerId);
                     Destroy(gameObject);
                 }
             }

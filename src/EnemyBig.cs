@@ -99,8 +99,7 @@ public class EnemyBig : MonoBehaviour
                 currentSkyHeight = Mathf.SmoothStep(skyHeight, 0, (currentDuration - attackStartTime) / attackTime);
             }
 
-            Vector2 circlePosition = GetCirclePosition(currentAngle, planetPosition, currentSkyHeight);
-            transform.position = circlePosition;
+            transform.position = GetCirclePosition(currentAngle, planetPosition, currentSkyHeight);
         }
     }
 
@@ -125,7 +124,7 @@ public class EnemyBig : MonoBehaviour
 
                     // Score decays linearly over 6 seconds alive, from maxScore to minScore.
                     int gainScore = minScore + (int)((maxScore - minScore) * (1 - Mathf.Clamp(currentDuration / 6f, 0f, 1f)));
-                    spawner.spawnController.gameController.IncreaseScore(gainScore, other.GetComponent<Shot>().playerId);
+                    spawner.spawnController.gameController.IncreaseScore(gainScore, shot.playerId);
                     Destroy(gameObject);
                 }
                 else

@@ -84,8 +84,7 @@ public class GameController : MonoBehaviour
 			{
 				float duration = Time.time - revivingStartTime;
 				// E.g. 1000 falling to 800, after 1.5 s: 800 + 200*0.5 = 900.
-				int tempScore = Mathf.FloorToInt (revivingEndScore + (revivingStartScore - revivingEndScore) * (1 - duration / 3f));
-				score = tempScore;
+				score = Mathf.FloorToInt (revivingEndScore + (revivingStartScore - revivingEndScore) * (1 - duration / 3f));
 			}
 			else
 			{

@@ -27,7 +27,7 @@ public class Power : MonoBehaviour
 				Instantiate(particleExplosion, transform.position, transform.rotation);
 				shot.ShotCollided();
 				// The shot's playerId tells which player fired it.
-				powerSpawnController.ChangePlayer(playerId, other.GetComponent<Shot>().playerId);
+				powerSpawnController.ChangePlayer(playerId, shot.playerId);
 				powerSpawnController.ResumeNextSpawn();
 				Destroy (gameObject);
 			}

@@ -21,8 +21,8 @@ public class PowerSpell : MonoBehaviour
 			if(shot.active) {
 				Instantiate(particleExplosion, transform.position, transform.rotation);
 				shot.ShotCollided();
-				print(other.GetComponent<Shot>().playerId);
-				powerSpawnController.CastSpell(spellId, other.GetComponent<Shot>().playerId);
+				print(shot.playerId);
+				powerSpawnController.CastSpell(spellId, shot.playerId);
 				powerSpawnController.ResumeNextSpawn();
 				Destroy (gameObject);
 			}

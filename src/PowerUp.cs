@@ -80,8 +80,7 @@ public class PowerUp : MonoBehaviour
 				}
 			}
 
-			Vector2 newPosition = GetCirclePosition(currentAngle, planetPosition, currentSkyHeight);
-			transform.position = newPosition;
+			transform.position = GetCirclePosition(currentAngle, planetPosition, currentSkyHeight);
 		}
 	}
 

@@ -7,8 +7,7 @@ public class UnityAdsInitializer : MonoBehaviour {
 	[SerializeField] private string iosGameId = "YOUR_IOS_GAME_ID";
 
     void Start() {
-        string gameId = null;
-        gameId = androidGameId;
+        string gameId = androidGameId;
         // Skipped on platforms without Unity Ads and when already initialized, so reloading the
         // scene does not initialize twice.
         if (Advertisement.isSupported && !Advertisement.isInitialized) {
