@@ -133,9 +133,9 @@ public class EnemyBig : MonoBehaviour
                     {
                         // Each chosen part is removed from the list right after being destroyed,
                         // so it cannot be picked again.
-                        GameObject bp = enemyParts[Random.Range(0, enemyParts.Count)];
-                        Destroy(bp);
-                        enemyParts.Remove(bp);
+                        GameObject enemyPart = enemyParts[Random.Range(0, enemyParts.Count)];
+                        Destroy(enemyPart);
+                        enemyParts.Remove(enemyPart);
                     }
                 }
             }

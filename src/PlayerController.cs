@@ -66,7 +66,7 @@ public class PlayerController : MonoBehaviour
 			// Players are spaced evenly round the planet, e.g. 3 players sit at 0, 120 and 240
 			// degrees.
 			float angleSplit = 360f / totalPlayer;
-			float tempAngle = 0;
+			float playerAngle = 0;
 			for (int i = 0; i < totalPlayer; i++) 
 			{
 				GameObject player = Instantiate (defaultPlayer, transform);
@@ -77,8 +77,8 @@ public class PlayerController : MonoBehaviour
 				if (totalPlayer > 1) {
 					currentPlayers [i].childObject.GetComponent<SpriteRenderer> ().color = playerColors [i];
 				}
-				currentPlayers [i].transform.eulerAngles = new Vector3 (0, 0, tempAngle);
-				tempAngle += angleSplit;
+				currentPlayers [i].transform.eulerAngles = new Vector3 (0, 0, playerAngle);
+				playerAngle += angleSplit;
 				playerButtons [i].SetActive (true);
 				playerScores [i].SetActive (true);
 			}
@@ -167,10 +167,10 @@ public class PlayerController : MonoBehaviour
 		Instantiate (particleTransform, currentPlayers [playerId].childObject.transform.position, currentPlayers [playerId].childObject.transform.rotation);
 		audioSource.PlayOneShot (transformSound);
 
-        GameObject powerup;
+        GameObject newPlayer;
         if (i < 0)
         {
-            powerup = Instantiate(defaultPlayer, transform);
+            newPlayer = Instantiate(defaultPlayer, transform);
         }
         else
         {
@@ -187,19 +187,19 @@ public class PlayerController : MonoBehaviour
                 instantiatedPowerUp.GetComponent<PowerUp>().SetPowerUp(this, angle, skyHeight, landingTime, flyingStartTime, flyingTime, flyingAngle, disappearStartTime, disappearTime, constantRotationSpeed, direction);
             }
 
-            powerup = Instantiate(players[i], transform);
-			powerup.GetComponent<Player> ().SetPlayerController (this);
+            newPlayer = Instantiate(players[i], transform);
+			newPlayer.GetComponent<Player> ().SetPlayerController (this);
 			// Only one powered player is tracked, so a second power-up redirects later extend calls
 			// to the new player.
 			poweredPlayerId = playerId;
 		}
 
 		// The new form takes the old one's place on the orbit before the old one is destroyed.
-		powerup.transform.position = currentPlayers [playerId].transform.position;
-		powerup.transform.rotation = currentPlayers [playerId].transform.rotation;
+		newPlayer.transform.position = currentPlayers [playerId].transform.position;
+		newPlayer.transform.rotation = currentPlayers [playerId].transform.rotation;
 
 		Destroy (currentPlayers [playerId].gameObject);
-		currentPlayers [playerId] = powerup.GetComponent<Player> ();
+		currentPlayers [playerId] = newPlayer.GetComponent<Player> ();
 		currentPlayers [playerId].playerId = playerId;
 		// In single mode the camera must retarget, because the followed child was just destroyed.
 		if (!coopMode) 

@@ -27,19 +27,19 @@ public class PlayerFingerShoot : MonoBehaviour
 		player = GetComponent<Player> ();
 		for (int i = 0; i < poolAmount; i++)
 		{
-			GameObject temp = Instantiate(shot);
+			GameObject shotObj = Instantiate(shot);
 			// The owner id is stamped once at pooling so kills credit the right player; it must be
 			// set before Start.
-			temp.GetComponent<Shot>().playerId = player.playerId;
-			temp.SetActive(false);
-			shots.Add(temp);
+			shotObj.GetComponent<Shot>().playerId = player.playerId;
+			shotObj.SetActive(false);
+			shots.Add(shotObj);
 		}
 		for (int i = 0; i < meleePoolAmount; i++)
 		{
-			GameObject temp = Instantiate(meleeShot);
-			temp.GetComponent<Shot>().playerId = player.playerId;
-			temp.SetActive(false);
-			meleeShots.Add(temp);
+			GameObject meleeShotObj = Instantiate(meleeShot);
+			meleeShotObj.GetComponent<Shot>().playerId = player.playerId;
+			meleeShotObj.SetActive(false);
+			meleeShots.Add(meleeShotObj);
 		}
 	}
 
@@ -53,17 +53,17 @@ public class PlayerFingerShoot : MonoBehaviour
 			{
 				for (int i = 0; i < shotSpawns.Length; i++) 
 				{
-					GameObject temp = GetShotPool ();
-					temp.transform.position = shotSpawns [i].position;
-					temp.transform.rotation = shotSpawns [i].rotation;
-					temp.SetActive (true);
+					GameObject shotObj = GetShotPool ();
+					shotObj.transform.position = shotSpawns [i].position;
+					shotObj.transform.rotation = shotSpawns [i].rotation;
+					shotObj.SetActive (true);
 				}
 				for (int i = 0; i < meleeShotSpawns.Length; i++) 
 				{
-					GameObject temp = GetMeleeShotPool ();
-					temp.transform.position = meleeShotSpawns [i].position;
-					temp.transform.rotation = meleeShotSpawns [i].rotation;
-					temp.SetActive (true);
+					GameObject meleeShotObj = GetMeleeShotPool ();
+					meleeShotObj.transform.position = meleeShotSpawns [i].position;
+					meleeShotObj.transform.rotation = meleeShotSpawns [i].rotation;
+					meleeShotObj.SetActive (true);
 				}
 				audioSource.PlayOneShot (shootSound);
 				nextFireTime = Time.time + fireRate;
@@ -112,10 +112,10 @@ public class PlayerFingerShoot : MonoBehaviour
 				return meleeShots[i];
 			}
 		}
-		GameObject meleeshot = Instantiate(meleeShot);
-		meleeshot.GetComponent<Shot>().playerId = player.playerId;
-		meleeshot.SetActive(false);
-		meleeShots.Add(meleeshot);
-		return meleeshot;
+		GameObject meleeShotObj = Instantiate(meleeShot);
+		meleeShotObj.GetComponent<Shot>().playerId = player.playerId;
+		meleeShotObj.SetActive(false);
+		meleeShots.Add(meleeShotObj);
+		return meleeShotObj;
 	}
 }

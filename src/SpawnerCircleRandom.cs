@@ -35,14 +35,14 @@ public class SpawnerCircleRandom : MonoBehaviour {
 		totalSpawnInWave = totalSpawn;
 		spawner.SetCurrentSpawnOnMap(totalSpawnInWave);
 		spawnBatchDelayTime = Random.Range(1f, 3f);
-		int tempTotal = totalSpawn;
-		while (tempTotal > 0)
+		int remainingSpawn = totalSpawn;
+		while (remainingSpawn > 0)
 		{
 			// The integer Range upper bound is exclusive, so a batch holds 1..remaining, capped at
 			// maxSpawnPerBatch. This cap must be at least 1.
-			int nextSpawn = Mathf.Clamp(Random.Range(1, tempTotal+1), 0, maxSpawnPerBatch);
+			int nextSpawn = Mathf.Clamp(Random.Range(1, remainingSpawn+1), 0, maxSpawnPerBatch);
 			spawnBatch.Add(nextSpawn);
-			tempTotal -= nextSpawn;
+			remainingSpawn -= nextSpawn;
 		}
 	}
 

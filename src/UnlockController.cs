@@ -24,9 +24,9 @@ public class UnlockController : MonoBehaviour {
     // Use this for initialization
     void Start() {
         int size = unlocks.Length + 1;
-        // height holds the total row width. For example, 3 unlocks give 4 slots and 800 units.
-        int height = size * 200;
-        content.sizeDelta = new Vector2(height, content.sizeDelta.y);
+        // The total row width. For example, 3 unlocks give 4 slots and 800 units.
+        int width = size * 200;
+        content.sizeDelta = new Vector2(width, content.sizeDelta.y);
         float posX = 0;
         for (int i = 0; i < size; i++) {
             if (i >= unlocks.Length) {
@@ -35,12 +35,12 @@ public class UnlockController : MonoBehaviour {
                 button.GetComponent<RectTransform>().offsetMin = new Vector2(posX, 0);
                 // Assuming anchors stretched across content, each button spans posX to posX + 200.
                 // For example, slot 1 of 4 gets offsets 200 and -400.
-                button.GetComponent<RectTransform>().offsetMax = new Vector2(-(height - posX - 200), 0);
+                button.GetComponent<RectTransform>().offsetMax = new Vector2(-(width - posX - 200), 0);
             } else {
                 GameObject button = Instantiate(unlockButton);
                 button.transform.SetParent(content);
                 button.GetComponent<RectTransform>().offsetMin = new Vector2(posX, 0);
-                button.GetComponent<RectTransform>().offsetMax = new Vector2(-(height - posX - 200), 0);
+                button.GetComponent<RectTransform>().offsetMax = new Vector2(-(width - posX - 200), 0);
                 // A missing key reads as 0, so an unlock stays locked until its key is set
                 // nonzero.
                 button.GetComponent<UnlockButton>().SetUnlockButton(unlocks[i].image, unlocks[i].name, unlocks[i].desc, unlocks[i].score, PlayerPrefs.GetInt("unlock" + unlocks[i].id));
